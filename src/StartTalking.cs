@@ -1,0 +1,104 @@
+using UnityEngine;
+using System.Collections;
+
+[RequireComponent (typeof (BoxCollider2D))]
+[RequireComponent (typeof (Dialogue))]
+[RequireComponent (typeof (ObjectSimple))]
+
+public class StartTalking : MonoBehaviour {
+public 	bool PlayerOnLeft;
+public	GameObject Player;
+
+	public int PosNumberStart;
+	public int PosNumberEnd;
+
+	public string InMyHead;
+	public string InMyHeadEng;
+	
+	
+private	bool once;
+
+	/// <summary>
+	/// Polls every 0.01 s until Player stands within 1.5 units on the configured side facing this
+	/// object, then starts the Dialogue and freezes walking.
+	/// </summary>
+	IEnumerator OnMouseDown () {
+
+
+		bool b = true;
+
+		while (once == false) {
+
+			// PlayerOnLeft needs Player left of this object and facing left; otherwise right of it
+			// and facing right.
+			if (PlayerOnLeft == b)
+			if(((PointGo2 )Player.GetComponent( typeof( PointGo2 ) ) ).FacingRight == false)
+
+			if (Mathf.Abs(Player.transform.position.x - transform.position.x) < 1.5F)
+
+			if(Player.transform.position.x < transform.position.x) {
+
+
+				((Animator )GetComponent( typeof( Animator ) )).SetInteger("Position",PosNumberStart);
+				((Dialogue)GetComponent( typeof( Dialogue ) ) ).enabled = true ;
+				((PointGo2 )Player.GetComponent( typeof( PointGo2 ) ) ).DisableWalking = true ;
+				once = true;
+			}
+
+			if (PlayerOnLeft == false)
+			if (((PointGo2 )Player.GetComponent( typeof( PointGo2 ) ) ).FacingRight == b) 
+
+			if (Mathf.Abs(Player.transform.position.x - transform.position.x) < 1.5F)
+
+			if(Player.transform.position.x > transform.position.x) {
+
+				((Animator )GetComponent( typeof( Animator ) )).SetInteger("Position",PosNumberStart);
+
+				((Dialogue)GetComponent( typeof( Dialogue ) ) ).enabled = true ;
+				((PointGo2 )Player.GetComponent( typeof( PointGo2 ) ) ).DisableWalking = true;
+				once = true;
+			}
+
+			yield return new WaitForSeconds(0.01f);
+		}
+
+		// Waits for the Dialogue to finish, then restores walking and sets the end animation
+		// position.
+		while (once == b) {
+			
+			if (((Dialogue)GetComponent( typeof( Dialogue ) ) ).Finished == b){
+
+
+				((ObjectSimple )GetComponent( typeof( ObjectSimple ) ) ).ObjectDistance = objDistance.Far;
+
+				// Adds a description entry, but the text goes into entry 0, which is this new one
+				// only when the list was empty.
+				objectDescriptClass NewDescription = new objectDescriptClass();
+
+				((ObjectSimple)GetComponent( typeof( ObjectSimple ) ) ).objectDescription.Add (NewDescription);
+				((Animator)GetComponent( typeof( Animator ) )).SetInteger("Position",PosNumberEnd);
+				((Dialogue)GetComponent( typeof( Dialogue ) ) ).enabled = false ;
+				((PointGo2 )Player.GetComponent( typeof( PointGo2 ) ) ).DisableWalking = false;
+
+
+				// Any lang value other than "eng" gets the Persian text.
+				if (PlayerPrefs.GetString("lang") == "eng") ((ObjectSimple)GetComponent( typeof( ObjectSimple ) ) ).objectDescription[0].itemDesc = InMyHeadEng;
+				else ((ObjectSimple)GetComponent( typeof( ObjectSimple ) ) ).objectDescription[0].itemDesc = InMyHead;
+
+	 			((ObjectSimple)GetComponent( typeof( ObjectSimple ) ) ).enabled = true ;
+				// Destroy takes effect after this frame; clearing once ends the loop now.
+				Destroy( this );
+
+				once = false;
+
+			}
+
+			
+			yield return new WaitForSeconds(0.01f);
+			
+		}
+	}
+
+
+
+}
