@@ -64,8 +64,8 @@ public class TextFadeMonolog : MonoBehaviour {
 	
 
 	
-	// While ZoomIfTouchDresser.once is set, the sequence resets every GUI call.
-	if ( (ZoomIfTouchDresser)GetComponent( typeof( ZoomIfTouchDresser ) ) && ((ZoomIfTouchDresser)GetComponent( typeof( ZoomIfTouchDresser ) ) ).once ){
+	// While ZoomIfTouch.once is set, the sequence resets every GUI call.
+	if ( (ZoomIfTouch)GetComponent( typeof( ZoomIfTouch ) ) && ((ZoomIfTouch)GetComponent( typeof( ZoomIfTouch ) ) ).once ){
 			text2();
 		}
 	
