@@ -5,29 +5,10 @@ using Xunit;
 
 public class MenuTests : SceneTest
 {
-    touchMenu Menu()
+    // The example's main menu, with its exit dialog laid out.
+    static touchMenu Menu()
     {
-        var effect = Make("Effect");
-        effect.SetActive(false);
-        var menu = Make("Menu").AddComponent<touchMenu>();
-        Texture2D Blank(string name) => new Texture2D(200, 70) { name = name };
-        menu.BtnTex1 = Blank("BtnTex1");
-        menu.BtnTex1disbl = Blank("BtnTex1disbl");
-        menu.BtnTex2 = Blank("BtnTex2");
-        menu.BtnTex3 = Blank("BtnTex3");
-        menu.BtnTex1eng = Blank("BtnTex1eng");
-        menu.BtnTex1disbleng = Blank("BtnTex1disbleng");
-        menu.BtnTex2eng = Blank("BtnTex2eng");
-        menu.BtnTex3eng = Blank("BtnTex3eng");
-        menu.SoundClip = AudioClip.Create("click", 4410, 1, 44100, false);
-        menu.SoundStart = AudioClip.Create("start", 44100, 1, 44100, false);
-        menu.EffectPrefab = effect.transform;
-        menu.FaseleLeft = menu.FaseleLeftEng = 300;
-        menu.FaseleUp = 150;
-        menu.FaseleDokme2 = 90;
-        menu.FaseleDokme3 = 180;
-        menu.TulDokme = 200;
-        menu.ErtefaDokme = 70;
+        var menu = MainMenuScene.Build();
         menu.yesx = 100;
         menu.nox = 500;
         menu.yesy = menu.noy = 300;
@@ -140,11 +121,10 @@ public class MenuTests : SceneTest
     [Fact]
     public void MenuMusicOff()
     {
-        var music = Make("MenuMusicManager");
-        var manager = music.AddComponent<MusicManager>();
-        music.AddComponent<AudioSource>();
-        Menu().DisableMusic();
-        Assert.True(manager.DeleteBul);
+        var menu = Menu();
+        var music = GameObject.Find("MenuMusicManager").GetComponent<MusicManager>();
+        menu.DisableMusic();
+        Assert.True(music.DeleteBul);
         Host.Frame();
         Assert.Null(GameObject.Find("MenuMusicManager"));
     }
@@ -153,6 +133,8 @@ public class MenuTests : SceneTest
     public void MenuMusicOffWithoutMusicDoesNothing()
     {
         var menu = Menu();
+        Object.Destroy(GameObject.Find("MenuMusicManager"));
+        Host.Frame();
         menu.DisableMusic();
         Host.Frame();
         Assert.True(menu);
