@@ -101,10 +101,11 @@ namespace UnityEngine
         // The collider's world box.
         internal abstract Rect Box { get; }
 
-        internal bool Contains(Vector2 p) => p.x >= Box.x && p.x <= Box.x + Box.width && p.y >= Box.y && p.y <= Box.y + Box.height;
+        internal bool Contains(Vector2 p) => Overlaps(new Rect(p.x, p.y, 0, 0), Box);
 
-        internal bool Overlaps(Collider2D o) => Box.x <= o.Box.x + o.Box.width && o.Box.x <= Box.x + Box.width
-            && Box.y <= o.Box.y + o.Box.height && o.Box.y <= Box.y + Box.height;
+        internal bool Overlaps(Collider2D o) => Overlaps(Box, o.Box);
+
+        static bool Overlaps(Rect a, Rect b) => a.x <= b.x + b.width && b.x <= a.x + a.width && a.y <= b.y + b.height && b.y <= a.y + a.height;
     }
 
     public class BoxCollider2D : Collider2D
