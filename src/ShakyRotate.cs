@@ -8,7 +8,8 @@ public 	float speed = 0.5f;
 private float RotateSpeed;
 
 	/// <summary>
-	/// OnEnable and Start each start a Shake loop, so a first enable runs two at once.
+	/// OnEnable and Start each start a Shake loop; Start first ends the one OnEnable started, so a
+	/// first enable runs one.
 	/// </summary>
 	void OnEnable () {
 
@@ -19,6 +20,7 @@ private float RotateSpeed;
 	// Use this for initialization
 	void  Start () {
 		
+		StopAllCoroutines();
 		StartCoroutine( Shake() );	
 		
 	}

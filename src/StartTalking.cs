@@ -71,8 +71,7 @@ private	bool once;
 
 				((ObjectSimple )GetComponent( typeof( ObjectSimple ) ) ).ObjectDistance = objDistance.Far;
 
-				// Adds a description entry, but the text goes into entry 0, which is this new one
-				// only when the list was empty.
+				// Adds a description entry that holds the thought.
 				objectDescriptClass NewDescription = new objectDescriptClass();
 
 				((ObjectSimple)GetComponent( typeof( ObjectSimple ) ) ).objectDescription.Add (NewDescription);
@@ -82,8 +81,8 @@ private	bool once;
 
 
 				// Any lang value other than "eng" gets the Persian text.
-				if (PlayerPrefs.GetString("lang") == "eng") ((ObjectSimple)GetComponent( typeof( ObjectSimple ) ) ).objectDescription[0].itemDesc = InMyHeadEng;
-				else ((ObjectSimple)GetComponent( typeof( ObjectSimple ) ) ).objectDescription[0].itemDesc = InMyHead;
+				if (PlayerPrefs.GetString("lang") == "eng") NewDescription.itemDescEng = InMyHeadEng;
+				else NewDescription.itemDesc = InMyHead;
 
 	 			((ObjectSimple)GetComponent( typeof( ObjectSimple ) ) ).enabled = true ;
 				// Destroy takes effect after this frame; clearing once ends the loop now.

@@ -55,10 +55,11 @@ public class Type : MonoBehaviour
     public void Update()
     {
 
-        // While paused, any text is dropped and the index is reset, so the next click starts again
-        // at the first description.
+        // While paused, any text is dropped with its Timer and the index is reset, so the next
+        // click starts again at the first description.
         if (((TouchPauseMenu)GetComponent(typeof(TouchPauseMenu))).isPaused == true)
         {
+            StopAllCoroutines();
             currentWord = string.Empty;
             NeedChek = false;
             i = -1;
@@ -83,7 +84,7 @@ public class Type : MonoBehaviour
                         // Starting from -1, with Count 3 the index runs 0, 1, 2, 0. Finished turns
                         // true on the last entry, which hides the continue sign. With Count 1 it
                         // stays on 0 with Finished true.
-                        if (i < ((Objects)GameObject.Find(PointGo2.hit.collider.name).GetComponent(typeof(Objects))).itemDescription.Count - 1) { if (i == ((Objects)GameObject.Find(PointGo2.hit.collider.name).GetComponent(typeof(Objects))).itemDescription.Count - 2) Finished = true; else Finished = false; i++; } else { i = 0; Finished = false; }
+                        if (i < ((Objects)GameObject.Find(PointGo2.hit.collider.name).GetComponent(typeof(Objects))).itemDescription.Count - 1) { if (i == ((Objects)GameObject.Find(PointGo2.hit.collider.name).GetComponent(typeof(Objects))).itemDescription.Count - 2) Finished = true; else Finished = false; i++; } else { i = 0; Finished = ((Objects)GameObject.Find(PointGo2.hit.collider.name).GetComponent(typeof(Objects))).itemDescription.Count == 1; }
                         if (((Inventory)GetComponent(typeof(Inventory))).selected == true)
                         {
                             // A matching item or a pickable object gives no remark. The selection
@@ -91,7 +92,7 @@ public class Type : MonoBehaviour
                             if (!NeedChek && !((Objects)GameObject.Find(PointGo2.hit.collider.name).GetComponent(typeof(Objects))).Pickable) {
 
                                 string[] Useless = { "این وسیله مناسب اینجا نیست", "استفاده از این وسیله در اینجا بی فایده ست. . .", "نمیشه اینجا استفاده اش کرد،  باید به فکر راه دیگه ای باشم. . .", "فکر خوبی به نظر نمیاد. . .", "نه!  فایده نداره!  بهتره بیشتر فکر کنم. . .", "اینجا قابل استفاده نیست. . .", "نه...  باید به فکر راه بهتری باشم. . .", "این مناسب نیست ولی شاید بهتره از وسیله دیگه ای استفاده کنم", "فایده نداره!  باید وسیله دیگه ای رو امتحان کنم. . .", "نمیشه اینجا ازش استفاده کرد", "استفاده کردنش روی اینجا احمقانه ست!" };
-								string[] UselessEng = { "这东西不适合这里...", "在这里使用这个是没用的...", "我不能在这里使用它,最好找到另一种解决方案...", "这不是个好主意...", "没有! 没用的! 我应该多想想...", "它不能用在这里...", "没有...找到另一种方式更好...", "这不适合,但也许在这里使用别的东西更好...", "没用的! 我应该用别的东西...", "我在这里不能用这个..." };
+								string[] UselessEng = { "This doesn't fit here...", "Using this here is useless...", "I can't use it here, I'd better find another way...", "Not a good idea...", "No! It's useless! I should think more...", "It can't be used here...", "No... I should think of a better way...", "This doesn't fit, but maybe something else would work here...", "Useless! I should try something else...", "I can't use this here..." };
                                 string[] UselessCh = { "这东西不适合这里...", "在这里使用这个是没用的...", "我不能在这里使用它，最好找到另一种解决方案...", "这不是个好主意", "没有！ 没用的！ 我应该多想想...", "它不能用在这里...", "没有...找到另一种方式更好...", "这不适合，但也许在这里使用别的东西更好...", "没用的！ 我应该用别的东西...", "我在这里不能用这个..." };
 
 								// The integer Random.Range excludes its maximum, so any entry of
@@ -102,9 +103,9 @@ public class Type : MonoBehaviour
                                 ((Inventory)GetComponent(typeof(Inventory))).selected = false;
 
                             }
-                            // A matching item shows nothing. An empty word leaves currentWord
-                            // empty, and Timer returns at once.
-                            if (NeedChek == true) word = string.Empty;
+                            // A matching item or a pickable object shows nothing. An empty word
+                            // leaves currentWord empty, and Timer returns at once.
+                            else word = string.Empty;
 
 
                         }
@@ -134,7 +135,7 @@ public class Type : MonoBehaviour
                         if ((ObjectSimple)GameObject.Find(PointGo2.hit.collider.name).GetComponent(typeof(ObjectSimple)))
                         {
                             if (i < ((ObjectSimple)GameObject.Find(PointGo2.hit.collider.name).GetComponent(typeof(ObjectSimple))).objectDescription.Count - 1) { if (i == ((ObjectSimple)GameObject.Find(PointGo2.hit.collider.name).GetComponent(typeof(ObjectSimple))).objectDescription.Count - 2) Finished = true; else Finished = false; i++; }
-                            else { i = 0; Finished = false; }
+                            else { i = 0; Finished = ((ObjectSimple)GameObject.Find(PointGo2.hit.collider.name).GetComponent(typeof(ObjectSimple))).objectDescription.Count == 1; }
 
                         if (Camera.main)
                                 if (((Inventory) GetComponent(typeof (Inventory))).selected == true)
@@ -142,7 +143,7 @@ public class Type : MonoBehaviour
 
 
                                     string[] Useless = { "دچار فراموشی شدم ولی هنوز عقلم رو از دست ندادم!", "استفاده از این وسیله در اینجا بی فایده ست. . .", "حتما راه های بهتری هم برای استفاده ازش هست. . .", "نه!  فایده نداره. . .", "نه!  فایده نداره!  بهتره بیشتر فکر کنم. . .", "فکر میکردم مناسب اینجا باشه!  ولی نیست!", "ظاهرا مناسب اینجا نیست. . .", "واقعا درباره این وسیله چی فکر کردم؟!", "فکر کنم بهتره بیخیال اینجا بشم. . .", "بی فایده ست!  بعید می دونم هیچ کاری بشه اینجا کرد. . .", "واقعا چطور باید این وسیله رو اینجا استفاده کنم؟!", "استفاده کردنش روی اینجا احمقانه ست!" };
-									string[] UselessEng = { "我失去了记忆,但是我没有迷失...", "在这里使用这个是没用的...", "我相信我可以在更好的地方使用这个...", "不! 没用的...", "不!没用的!最好多想想...", "我认为这里适合,但不是...", "看来不适合这里...", "我怎么能在这里使用这个?!", "在这里使用它是愚蠢的!" };
+									string[] UselessEng = { "I lost my memory, but not my mind...", "Using this here is useless...", "I'm sure I can use this somewhere better...", "No! It's useless...", "No! It's useless! I'd better think more...", "I thought it would fit here, but it doesn't...", "It doesn't seem to fit here...", "How could I use this here?!", "Using it here is stupid!" };
                                     string[] UselessCh = { "我失去了记忆，但是我没有迷失", "在这里使用这个是没用的...", "我相信我可以在更好的地方使用这个", "不！ 没用的...", "没有！ 没用的！ 最好多想想...", "我认为这里适合，但不是...", "看来这里不适合...", "我怎么能在这里使用这个？", "在这里使用它是愚蠢的！" };
 
 									if (Language == "Farsi") word = Useless[Random.Range(0, Useless.Length)];

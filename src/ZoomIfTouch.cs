@@ -53,7 +53,7 @@ public IEnumerator OnMouseDown() {
 				
 				Vector3 pos = Cam.transform.position;
 				
-				Cam.orthographicSize += ZoomInSpeed * Time.deltaTime;
+				Cam.orthographicSize += ZoomOutSpeed * Time.deltaTime;
 				Cam.transform.position = Vector3.MoveTowards (pos, OrPos, Time.deltaTime * MoveSpeed);
 				yield return new WaitForSeconds (0.01f);
 				

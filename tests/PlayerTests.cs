@@ -26,13 +26,14 @@ public class PlayerTests : SceneTest
         return type;
     }
 
-    static void Thing(string name, float x, string need, params string[] descriptions)
+    static Objects Thing(string name, float x, string need, params string[] descriptions)
     {
         var thing = Make(name, x, 0);
         thing.AddComponent<BoxCollider2D>();
         var objects = thing.AddComponent<Objects>();
         objects.Need = need;
         foreach (string d in descriptions) objects.itemDescription.Add(new objectDescriptClass { itemDesc = d, itemDescEng = d });
+        return objects;
     }
 
     static string Text() => Drawn("Label").SingleOrDefault().text;
@@ -116,13 +117,27 @@ public class PlayerTests : SceneTest
     {
         Room("eng");
         Thing("Door", 0, "Key", "A locked door.");
+        Thing("Coin", 3, "", "A coin.").Pickable = true;
+        var statue = Make("Statue", -3, 0);
+        statue.AddComponent<BoxCollider2D>();
+        statue.AddComponent<ObjectSimple>().objectDescription.Add(new objectDescriptClass { itemDescEng = "A statue." });
         Host.Click(745, 110);
         Host.Frame();
         ClickAt(0, 0);
         Host.Frame();
-        Assert.EndsWith("...", Text());
+        Assert.Matches(@"^[ -~]+\.\.\.$", Text());
         Assert.NotEqual("A locked door.", Text());
         Assert.False(inventory.selected);
+        Host.Run(3.8f);
+        // A pickable thing gets no remark, and the last one is not shown again.
+        Host.Click(745, 110);
+        Host.Frame();
+        ClickAt(3, 0);
+        Host.Frame();
+        Assert.Null(Text());
+        ClickAt(-3, 0);
+        Host.Frame();
+        Assert.Matches("^[ -~]+$", Text());
         Host.Run(2.6f);
         Host.Click(745, 170);
         Host.Frame();
@@ -136,6 +151,7 @@ public class PlayerTests : SceneTest
     {
         Room("eng");
         Thing("Lamp", 0, "", "An old lamp.");
+        Thing("Chest", 3, "", "A chest.");
         ClickAt(0, 0);
         Host.Frame();
         Assert.Equal("An old lamp.", Text());
@@ -146,6 +162,12 @@ public class PlayerTests : SceneTest
         Host.Click(765, 35);
         Host.Frame();
         Assert.Equal((false, 1f), (pause.isPaused, Time.timeScale));
+        // The lamp's timer ended with the pause and does not clear the next text early.
+        Host.Run(2);
+        ClickAt(3, 0);
+        Host.Frame();
+        Host.Run(1);
+        Assert.Equal("A chest.", Text());
     }
 
     // An NPC at x 0 whom the player comes up to and talks with.
@@ -182,7 +204,7 @@ public class PlayerTests : SceneTest
         Host.Click(400, 100);
         Host.Run(0.1f);
         var simple = talk.GetComponent<ObjectSimple>();
-        Assert.Equal(("فکر", objDistance.Far), (simple.objectDescription[0].itemDesc, simple.ObjectDistance));
+        Assert.Equal(("فکر", objDistance.Far), (simple.objectDescription.Last().itemDesc, simple.ObjectDistance));
         Assert.Equal(2, anim.GetInteger("Position"));
         Assert.False(dialogue.enabled || walk.DisableWalking);
         Assert.Null(simple.GetComponent<StartTalking>());
@@ -201,6 +223,6 @@ public class PlayerTests : SceneTest
         Host.Frame();
         Host.Click(400, 100);
         Host.Run(0.1f);
-        Assert.Equal("A thought", dialogue.GetComponent<ObjectSimple>().objectDescription[0].itemDesc);
+        Assert.Equal("A thought", dialogue.GetComponent<ObjectSimple>().objectDescription.Last().itemDescEng);
     }
 }

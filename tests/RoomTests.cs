@@ -107,7 +107,7 @@ public class RoomTests : SceneTest
         {
             Host.Frame();
             float step = Math.Abs(sign.transform.eulerAngles.z - last);
-            Assert.True(step <= 2 * 30 * Time.deltaTime + 1E-4f);
+            Assert.True(step <= 30 * Time.deltaTime + 1E-4f);
             turned += step;
             last = sign.transform.eulerAngles.z;
         }
@@ -190,7 +190,7 @@ public class RoomTests : SceneTest
         var zoom = painting.AddComponent<ZoomIfTouch>();
         zoom.Cam = Camera;
         zoom.TargetZoom = 2;
-        zoom.ZoomInSpeed = 6;
+        zoom.ZoomInSpeed = zoom.ZoomOutSpeed = 6;
         zoom.MoveSpeed = 5;
         zoom.WaitTime = 0.5f;
         zoom.ObjectsToDisable = new[] { key };

@@ -113,7 +113,7 @@ public class TextTests : SceneTest
         var zoom = sign.AddComponent<ZoomIfTouch>();
         zoom.Cam = Camera;
         zoom.TargetZoom = 4;
-        zoom.ZoomInSpeed = 2;
+        zoom.ZoomInSpeed = zoom.ZoomOutSpeed = 2;
         zoom.WaitTime = 2;
         zoom.ObjectsToDisable = new GameObject[0];
         ClickAt(0, 0);

@@ -126,6 +126,8 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) => Host.StartRoutine(this, routine);
 
+        public void StopAllCoroutines() => Host.StopCoroutines(this);
+
         public static void print(object message) => Console.WriteLine(message);
 
         // Sends Awake on the first activation, then OnEnable or OnDisable where the behaviour's
