@@ -27,7 +27,6 @@ public class SaveScene : MonoBehaviour {
 	/// </summary>
 	IEnumerator Start () {
 
-		bool b = true;
 		guiAlpha = 0;
 		
 		yield return new WaitForSeconds(WaitToShow);
@@ -45,8 +44,8 @@ public class SaveScene : MonoBehaviour {
 		
 		yield return new WaitForSeconds(TimeToShow);
 		
-		// b is always true, so this loop runs until the fade-out sets once back to false.
-		while (once == b) {
+		// Runs until the fade-out sets once back to false.
+		while (once) {
 			
 			if(guiAlpha > 0) guiAlpha -= 0.01f;
 			else { guiAlpha = 0;
@@ -65,10 +64,9 @@ public class SaveScene : MonoBehaviour {
 				
 		GUI.depth = -1100;
 		
-		float a = guiAlpha;
-		Color b = GUI.color;
-		b.a = a;
-		GUI.color = b;
+		Color color = GUI.color;
+		color.a = guiAlpha;
+		GUI.color = color;
 		
 		// Layout is in an 800x480 virtual screen scaled to the real one.
 		GUIUtility.ScaleAroundPivot( new Vector2(Screen.width/800.0f,Screen.height/480.0f), Vector2.zero);

@@ -29,31 +29,27 @@ public class SensorMove : MonoBehaviour {
 			// Clamps position to x in [56, 177.7] and y in [-3.72, -2] before this frame's move,
 			// so one frame can overshoot.
 			if(transform.position.x < 56) {
-				float x=56;
 			Vector3 vc = transform.position;
-			vc.x = x;
+			vc.x = 56;
 			transform.position = vc;
 			}
 		
 			if(transform.position.x > 177.7F) {
-				float x=177.7F;
 			Vector3 vc = transform.position;
-			vc.x = x;
+			vc.x = 177.7F;
 			transform.position = vc;
 			}
 
 			if(transform.position.y < -3.72F) {
-			float y=-3.72F;
 			Vector3 vc = transform.position;
-			vc.y = y;
+			vc.y = -3.72F;
 			transform.position = vc;
 			}
 			
 			
 			if(transform.position.y > -2) {
-				float x=-2;
 				Vector3 vc = transform.position;
-				vc.y = x;
+				vc.y = -2;
 				transform.position = vc;
 			}
 
@@ -63,21 +59,15 @@ public class SensorMove : MonoBehaviour {
 		// Flips the sprite to face the tilt direction; zero tilt keeps the last facing.
 		if ( Input.acceleration.x > 0) {
 
-			float x  =0.14f ;
-
-
 			Vector3 vc = transform.localScale;
-			vc.x = x ;
+			vc.x = 0.14f;
 			transform.localScale =vc;
 		}
 
 		if ( Input.acceleration.x < 0) {
 
-			float x  =-0.14f ;
-
-
 			Vector3 vc = transform.localScale;
-			vc.x = x ;
+			vc.x = -0.14f;
 			transform.localScale =vc;
 		}
 

@@ -30,7 +30,7 @@ private float RotateSpeed;
 
 			// Picks a random rotation speed in [-ShakyAmount, ShakyAmount], applied for one frame
 			// before a random wait up to speed.
-			RotateSpeed = Random.Range (0-ShakyAmount, 0+ShakyAmount );
+			RotateSpeed = Random.Range (-ShakyAmount, ShakyAmount );
 
 			transform.Rotate(Vector3.back * RotateSpeed * Time.deltaTime);
 

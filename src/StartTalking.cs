@@ -25,13 +25,12 @@ private	bool once;
 	IEnumerator OnMouseDown () {
 
 
-		bool b = true;
 
 		while (once == false) {
 
 			// PlayerOnLeft needs Player left of this object and facing left; otherwise right of it
 			// and facing right.
-			if (PlayerOnLeft == b)
+			if (PlayerOnLeft)
 			if(((PointGo2 )Player.GetComponent( typeof( PointGo2 ) ) ).FacingRight == false)
 
 			if (Mathf.Abs(Player.transform.position.x - transform.position.x) < 1.5F)
@@ -46,7 +45,7 @@ private	bool once;
 			}
 
 			if (PlayerOnLeft == false)
-			if (((PointGo2 )Player.GetComponent( typeof( PointGo2 ) ) ).FacingRight == b) 
+			if (((PointGo2 )Player.GetComponent( typeof( PointGo2 ) ) ).FacingRight) 
 
 			if (Mathf.Abs(Player.transform.position.x - transform.position.x) < 1.5F)
 
@@ -64,9 +63,9 @@ private	bool once;
 
 		// Waits for the Dialogue to finish, then restores walking and sets the end animation
 		// position.
-		while (once == b) {
+		while (once) {
 			
-			if (((Dialogue)GetComponent( typeof( Dialogue ) ) ).Finished == b){
+			if (((Dialogue)GetComponent( typeof( Dialogue ) ) ).Finished){
 
 
 				((ObjectSimple )GetComponent( typeof( ObjectSimple ) ) ).ObjectDistance = objDistance.Far;

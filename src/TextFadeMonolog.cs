@@ -71,10 +71,9 @@ public class TextFadeMonolog : MonoBehaviour {
 	
 		GUI.depth = -990;
 		
-		float a = textAlpha;
-		Color b = GUI.color;
-		b.a = a;
-		GUI.color = b;
+		Color color = GUI.color;
+		color.a = textAlpha;
+		GUI.color = color;
 		
 		GUIUtility.ScaleAroundPivot( new Vector2(Screen.width/800.0f,Screen.height/480.0f), Vector2.zero);
 		// Nothing is drawn until a "lang" key exists.

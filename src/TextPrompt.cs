@@ -19,7 +19,6 @@ public class TextPrompt : MonoBehaviour {
 	/// </summary>
 	IEnumerator Start () {
 
-		bool b = true;
 		guiAlpha = 0;
 
 
@@ -38,7 +37,7 @@ public class TextPrompt : MonoBehaviour {
 	
 		yield return new WaitForSeconds(TimeToShow);
 	
-		while (once == b) {
+		while (once) {
 			
 		if(guiAlpha > 0) guiAlpha -= 0.01f;
 			else { guiAlpha = 0;
@@ -57,10 +56,9 @@ public class TextPrompt : MonoBehaviour {
 				
 		GUI.depth = -1100;
 		
-		float a = guiAlpha;
-		Color b = GUI.color;
-		b.a = a;
-		GUI.color = b;
+		Color color = GUI.color;
+		color.a = guiAlpha;
+		GUI.color = color;
 		
 		GUIUtility.ScaleAroundPivot( new Vector2(Screen.width/800.0f,Screen.height/480.0f), Vector2.zero);
 		

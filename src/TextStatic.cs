@@ -29,7 +29,6 @@ public class TextStatic : MonoBehaviour {
 	void OnGUI () {
 		
 		
-		bool b = true;
 		
 		GUIUtility.ScaleAroundPivot( new Vector2(Screen.width/800.0f,Screen.height/480.0f), Vector2.zero);
 		
@@ -39,14 +38,14 @@ public class TextStatic : MonoBehaviour {
 			
 			if (PlayerPrefs.GetString("lang") == "fa") {
 				// Persian entries go through Persian.Fix; non-Persian ones are drawn raw.
-				if (Textt[i].IsPersian == b ) 	
+				if (Textt[i].IsPersian) 	
 					if( !Textt[i].IsLink)GUI.Label(new Rect( Textt[i].xx,Textt[i].yy,800,480), PersianFix.Persian.Fix(Textt[i].Text,Textt[i].LineLength), TextStyle);
 				
 				if ( (Textt[i].IsPersian == false) ) 	 	
 					if( !Textt[i].IsLink) GUI.Label(new Rect(Textt[i].xx,Textt[i].yy,800,480), Textt[i].Text, TextStyle);
 				
 				// Link entries show only as buttons that open Link.
-				if ( (Textt[i].IsLink == b) )
+				if (Textt[i].IsLink)
 					
 					if (GUI.Button(new Rect( Textt[i].xx,Textt[i].yy,800,60), Textt[i].Text, TextStyle)) Application.OpenURL(Textt[i].Link);
 			}
@@ -59,13 +58,13 @@ public class TextStatic : MonoBehaviour {
 				
 				
 				// In English, Persian and non-Persian entries draw the same way.
-				if (Textt[i].IsPersian == b ) 	
+				if (Textt[i].IsPersian) 	
 					if( !Textt[i].IsLink)GUI.Label(new Rect( Textt[i].xx,Textt[i].yy,800,480), Textt[i].TextEng, EngStyle);
 				
 				if ( (Textt[i].IsPersian == false) ) 	 	
 					if (!Textt[i].IsLink)GUI.Label(new Rect( Textt[i].xx,Textt[i].yy,800,480), Textt[i].TextEng, EngStyle);
 				
-				if ( (Textt[i].IsLink == b) )
+				if (Textt[i].IsLink)
 					
 					if (GUI.Button(new Rect( Textt[i].xx,Textt[i].yy,800,60), Textt[i].TextEng, EngStyle)) Application.OpenURL(Textt[i].Link);
 			}

@@ -199,12 +199,9 @@ public class Type : MonoBehaviour
             // A lower depth draws on top, so this covers Vinteg's -500 overlay.
             GUI.depth = -1000;
             GUIUtility.ScaleAroundPivot(new Vector2(Screen.width / 800f, Screen.height / 480f), Vector2.zero);
-            float num = textAlpha;
             Color color = GUI.color;
-            float num11;
-            color.a = num11 = num;
-            Color color1;
-            GUI.color = color1 = color;
+            color.a = textAlpha;
+            GUI.color = color;
             if (!string.IsNullOrEmpty(word) && ShowText){
 
 

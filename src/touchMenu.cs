@@ -78,12 +78,11 @@ public virtual void Awake ( )
 }
 public virtual IEnumerator theFirstMenu ( )
 {
-	bool trueValue = true ;
 	if (PlayerPrefs.GetString ("lang") == "fa") {
-		if (this.CanResume == trueValue) {
+		if (this.CanResume) {
 			// once gates every menu button. After the first accepted press, later presses are
 			// ignored for the rest of this component's life, so only one action can start.
-			if (GUI.Button (new Rect (this.FaseleLeft, this.FaseleDokme1 + this.FaseleUp, this.TulDokme, this.ErtefaDokme), this.BtnTex1, GUIStyle.none) && this.once == trueValue) {
+			if (GUI.Button (new Rect (this.FaseleLeft, this.FaseleDokme1 + this.FaseleUp, this.TulDokme, this.ErtefaDokme), this.BtnTex1, GUIStyle.none) && this.once) {
 				if (!this.SoundSource.isPlaying) {
 					this.ExitDisable = true ;
 					this.SoundSource.clip = this.SoundClip ;
@@ -122,7 +121,7 @@ public virtual IEnumerator theFirstMenu ( )
 			// discarded, so the button keeps its slot but does nothing.
 			GUI.Button (new Rect (this.FaseleLeft, this.FaseleDokme1 + this.FaseleUp, this.TulDokme, this.ErtefaDokme), this.BtnTex1disbl, GUIStyle.none);
 		}
-		if (GUI.Button (new Rect (this.FaseleLeft, this.FaseleDokme2 + this.FaseleUp, this.TulDokme, this.ErtefaDokme), this.BtnTex2, GUIStyle.none) && this.once == trueValue) {
+		if (GUI.Button (new Rect (this.FaseleLeft, this.FaseleDokme2 + this.FaseleUp, this.TulDokme, this.ErtefaDokme), this.BtnTex2, GUIStyle.none) && this.once) {
 			if (!this.SoundSource.isPlaying) {
 				this.ExitDisable = true ;
 				UnityEngine.Object.Instantiate (this.EffectPrefab, new Vector3 (0f, -2.58f, 0f), Quaternion.identity);
@@ -139,7 +138,7 @@ public virtual IEnumerator theFirstMenu ( )
 			this.goFade = true ;
 			this.dokme = 2 ;
 		}
-		if (GUI.Button (new Rect (this.FaseleLeft, this.FaseleDokme3 + this.FaseleUp, this.TulDokme, this.ErtefaDokme), this.BtnTex3, GUIStyle.none) && this.once == trueValue) {
+		if (GUI.Button (new Rect (this.FaseleLeft, this.FaseleDokme3 + this.FaseleUp, this.TulDokme, this.ErtefaDokme), this.BtnTex3, GUIStyle.none) && this.once) {
 			if (!this.SoundSource.isPlaying) {
 				this.ExitDisable = true ;
 				UnityEngine.Object.Instantiate (this.EffectPrefab, new Vector3 (0.1f, -2.85f, 0f), Quaternion.identity);
@@ -157,8 +156,8 @@ public virtual IEnumerator theFirstMenu ( )
 	}
 	// A lang value other than fa, eng or ch matches neither branch, and nothing is drawn.
 	if (PlayerPrefs.GetString ("lang") == "eng" || PlayerPrefs.GetString ("lang") == "ch") {
-		if (this.CanResume == trueValue) {
-			if (GUI.Button (new Rect (this.FaseleLeftEng, this.FaseleDokme1 + this.FaseleUp, this.TulDokme, this.ErtefaDokme), this.BtnTex1eng, GUIStyle.none) && this.once == trueValue) {
+		if (this.CanResume) {
+			if (GUI.Button (new Rect (this.FaseleLeftEng, this.FaseleDokme1 + this.FaseleUp, this.TulDokme, this.ErtefaDokme), this.BtnTex1eng, GUIStyle.none) && this.once) {
 				if (!this.SoundSource.isPlaying) {
 					this.ExitDisable = true ;
 					this.SoundSource.clip = this.SoundClip ;
@@ -189,7 +188,7 @@ public virtual IEnumerator theFirstMenu ( )
 		} else {
 			GUI.Button (new Rect (this.FaseleLeftEng, this.FaseleDokme1 + this.FaseleUp, this.TulDokme, this.ErtefaDokme), this.BtnTex1disbleng, GUIStyle.none);
 		}
-		if (GUI.Button (new Rect (this.FaseleLeftEng, this.FaseleDokme2 + this.FaseleUp, this.TulDokme, this.ErtefaDokme), this.BtnTex2eng, GUIStyle.none) && this.once == trueValue) {
+		if (GUI.Button (new Rect (this.FaseleLeftEng, this.FaseleDokme2 + this.FaseleUp, this.TulDokme, this.ErtefaDokme), this.BtnTex2eng, GUIStyle.none) && this.once) {
 			if (!this.SoundSource.isPlaying) {
 				this.ExitDisable = true ;
 				UnityEngine.Object.Instantiate (this.EffectPrefab, new Vector3 (-2f, -2.58f, 0f), Quaternion.identity);
@@ -204,7 +203,7 @@ public virtual IEnumerator theFirstMenu ( )
 			this.goFade = true ;
 			this.dokme = 2 ;
 		}
-		if (GUI.Button (new Rect (this.FaseleLeftEng, this.FaseleDokme3 + this.FaseleUp, this.TulDokme, this.ErtefaDokme), this.BtnTex3eng, GUIStyle.none) && this.once == trueValue) {
+		if (GUI.Button (new Rect (this.FaseleLeftEng, this.FaseleDokme3 + this.FaseleUp, this.TulDokme, this.ErtefaDokme), this.BtnTex3eng, GUIStyle.none) && this.once) {
 			if (!this.SoundSource.isPlaying) {
 				this.ExitDisable = true ;
 				UnityEngine.Object.Instantiate (this.EffectPrefab, new Vector3 (-2f, -2.85f, 0f), Quaternion.identity);
@@ -370,11 +369,10 @@ public virtual void ExitTheGame ( )
 }
 public virtual void HideShowExtraBtnsEn ( )
 {
-	bool trueValue = true ;
 	// Toggles between hidden and shown. Only slots 1, 3 and 4 of the current language's set are
 	// changed; slot 2 is never touched here.
 	this.HideExtraBtns = !this.HideExtraBtns;
-	if (this.HideExtraBtns == trueValue) {
+	if (this.HideExtraBtns) {
 		// Any language other than fa uses the En objects, including ch.
 		if (PlayerPrefs.GetString ("lang") != "fa") {
 			this.ExtrabtnsEn1.SetActive (false);
