@@ -42,9 +42,9 @@ public class TextFadeMonolog : MonoBehaviour {
 			if (PlayerPrefs.HasKey("lang")) {
 			
 				if ( PlayerPrefs.GetString("lang") == "eng") 
-					currentWord = ((TextFadeMonolog)gameObject.GetComponent( typeof( TextFadeMonolog ) ) ).AutoText[j].TextEng ;
+					currentWord = AutoText[j].TextEng ;
 				
-				else currentWord = ((TextFadeMonolog)gameObject.GetComponent( typeof( TextFadeMonolog ) ) ).AutoText[j].Text ;
+				else currentWord = AutoText[j].Text ;
 			
 			}
 				StartCoroutine(text () );

@@ -36,9 +36,9 @@ public class TextFadeSimple : MonoBehaviour {
 			if (PlayerPrefs.HasKey("lang")) {
 				
 				if ( PlayerPrefs.GetString("lang") == "eng") 
-					currentWord = ((TextFadeSimple)gameObject.GetComponent( typeof( TextFadeSimple ) ) ).TextEng[j] ;
+					currentWord = TextEng[j] ;
 				
-				else currentWord = ((TextFadeSimple)gameObject.GetComponent( typeof( TextFadeSimple ) ) ).Text[j] ;
+				else currentWord = Text[j] ;
 				
 			}
 			
